@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace TKSrpgskills.Tests
+{
+    public class PluginTests
+    {
+        private static readonly string[] Entries =
+        {
+            "currentXP", "damageResist", "hungerDrain", "staminaUsage", "poisonResist", "fireResist", "coldResist",
+            "sporeResist", "drowsyResist", "petrifyRegen", "healthRegen", "itemUses", "adrenaline", "tenacity", "carryWeight",
+        };
+
+        private static readonly string[] PageOne =
+        {
+            "Page: 1(f1)", "Level: 0(reset: f9)", "XP needed: 1 Points:0", "Injury Resist: 0(f2)", "Hunger Drain: 0(f3)",
+            "Stamina Usage: 0(f4)", "Poison Resist: 0(f5)", "Ability[F]: 0",
+        };
+
+        [Fact]
+        public void LoadLogsAndSavesEveryEntryWithItsDefault()
+        {
+            Game game = new Game();
+            game.Run();
+            Assert.Equal("[Info   :TKSrpgskills] Plugin TKSrpgskills is loaded!", game.Log.Trim());
+            string[] saved = game.Config.Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(new[] { "[Title]" }.Concat(Entries.Select(e => e + " = 0")), saved);
+        }
+
+        [Fact]
+        public void HudShowsPageOneEachFrameWithResetOnlyInTheAirport()
+        {
+            List<string[]> frames = new Game().Run("", "airport no", "airport yes");
+            Assert.Equal(PageOne, frames[0]);
+            Assert.Equal("Level: 0", frames[1][1]);
+            Assert.Equal(PageOne, frames[2]);
+        }
+
+        [Theory]
+        [InlineData(0, 0, 1)]
+        [InlineData(2, 1, 1)]
+        [InlineData(3, 2, 3)]
+        [InlineData(6, 3, 4)]
+        [InlineData(14, 4, 1)]
+        [InlineData(15, 5, 6)]
+        [InlineData(21, 6, 6)]
+        public void LevelNeededXpAndFreePointsFollowCurrentXp(int xp, int level, int needed)
+        {
+            string[] hud = new Game($"[Title]\ncurrentXP = {xp}\nhungerDrain = 1\ncarryWeight = 1\n").Run("airport no")[0];
+            Assert.Equal($"Level: {level}", hud[1]);
+            Assert.Equal($"XP needed: {needed} Points:{level - 2}", hud[2]);
+        }
+
+        [Fact]
+        public void SavedValuesAreReadBackAndStaySaved()
+        {
+            Game game = new Game("## Settings file\n[Title]\n\n# Setting type: Int32\ncurrentXP = 6\n\ndamageResist = 1\n");
+            string[] first = game.Run("")[0];
+            Assert.Equal(new[] { "Level: 3(reset: f9)", "XP needed: 4 Points:2", "Injury Resist: 1(f2)" }, first[1..4]);
+            Assert.Equal(first, game.Run("")[0]);
+        }
+    }
+}
