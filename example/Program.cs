@@ -5,6 +5,7 @@
 //   ""            a plain frame
 //   "title TEXT"  the game shows hero title TEXT in that frame
 //   "airport yes" / "airport no"  the local character is in the airport, or not
+//   "F1" ... "F9"  the player presses that key in that frame
 using System;
 using TKSrpgskills;
 using TMPro;
@@ -26,6 +27,8 @@ int frame = 0;
 string line;
 while ((line = Console.ReadLine()) != null)
 {
+    bool pressed = Enum.TryParse(line, out KeyCode key) && key.ToString() == line;
+    Input.SetKeysDown(pressed ? new[] { key } : new KeyCode[0]);
     if (line.StartsWith("title "))
     {
         guiManager.SetHeroTitle(line.Substring("title ".Length));

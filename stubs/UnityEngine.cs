@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine's scene objects that the plug-in uses: game objects found by their path in the
-// hierarchy, components (a MonoBehaviour's Awake runs when it is added), transforms and the UI layout values.
+// hierarchy, components (a MonoBehaviour's Awake runs when it is added), transforms, the UI layout values and the
+// keys pressed in a frame.
 // Not Unity's code; it renders nothing.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -101,6 +103,27 @@ namespace UnityEngine
         {
             this.x = x;
             this.y = y;
+        }
+    }
+
+    public enum KeyCode
+    {
+        F1, F2, F3, F4, F5, F6, F7, F8, F9
+    }
+
+    public static class Input
+    {
+        private static KeyCode[] keysDown = new KeyCode[0];
+
+        // The engine's part: the keys that are pressed in the next frame.
+        public static void SetKeysDown(params KeyCode[] keys)
+        {
+            keysDown = keys;
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Array.IndexOf(keysDown, key) >= 0;
         }
     }
 }

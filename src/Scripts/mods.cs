@@ -1,3 +1,4 @@
+using BepInEx.Configuration;
 using HarmonyLib;
 using UnityEngine;
 using TKSrpgskills.Utils;
@@ -251,6 +252,11 @@ namespace TKSrpgskills.Scripts
                 skillsPage = 1;
             }
 
+            if (Input.GetKeyDown(KeyCode.F1))
+            {
+                skillsPage = skillsPage % 5 + 1;
+            }
+
             if (skillsPage == 5)
             {
                 pageNumber.SetActive(false);
@@ -413,6 +419,30 @@ namespace TKSrpgskills.Scripts
                     SConfig.coldResist.Value + SConfig.sporeResist.Value + SConfig.drowsyResist.Value +
                     SConfig.petrifyRegen.Value + SConfig.healthRegen.Value + SConfig.itemUses.Value + 
                     SConfig.adrenaline.Value + SConfig.tenacity.Value + SConfig.carryWeight.Value);
+
+                ConfigEntry<int>[] skills = { SConfig.damageResist, SConfig.hungerDrain, SConfig.staminaUsage,
+                    SConfig.poisonResist, SConfig.fireResist, SConfig.coldResist, SConfig.sporeResist,
+                    SConfig.drowsyResist, SConfig.petrifyRegen, SConfig.healthRegen, SConfig.itemUses,
+                    SConfig.adrenaline, SConfig.tenacity, SConfig.carryWeight };
+
+                for (int key = 0; key < 4; key++)
+                {
+                    int skill = (skillsPage - 1) * 4 + key;
+                    if (Input.GetKeyDown(KeyCode.F2 + key) && skill < skills.Length && skillPoints > 0)
+                    {
+                        skills[skill].Value++;
+                        skillPoints--;
+                    }
+                }
+
+                if (Input.GetKeyDown(KeyCode.F9) && Character.localCharacter.inAirport == true)
+                {
+                    foreach (ConfigEntry<int> skill in skills)
+                    {
+                        skill.Value = 0;
+                    }
+                    skillPoints = currentLevel;
+                }
 
                 TextMeshProUGUI textPage = pageNumber.GetComponent<TextMeshProUGUI>();
                 textPage.text = "Page: " + skillsPage.ToString()+"(f1)";
