@@ -100,5 +100,16 @@ namespace TKSrpgskills.Tests
             Assert.Equal(new[] { "Level: 3(reset: f9)", "XP needed: 4 Points:3", "Injury Resist: 0(f2)" }, frames[3][1..4]);
             Assert.Equal(new[] { "currentXP = 6" }, game.Config.Split('\n').Where(l => l.Contains('=') && !l.EndsWith(" = 0")));
         }
+
+        [Fact]
+        public void EachHeroTitleAfterTheFirstAddsTheXpReward()
+        {
+            Game game = new Game();
+            List<string[]> frames = game.Run("airport no", "title SHORE", "title TROPICS", "title ALPINE");
+            Assert.Equal(new[] { "Level: 0", "XP needed: 1 Points:0" }, frames[1][1..3]);
+            Assert.Equal(new[] { "Level: 1", "XP needed: 2 Points:1" }, frames[2][1..3]);
+            Assert.Equal(new[] { "Level: 1", "XP needed: 1 Points:1" }, frames[3][1..3]);
+            Assert.Contains("currentXP = 2", game.Config);
+        }
     }
 }

@@ -45,6 +45,16 @@ namespace TKSrpgskills.Scripts
         public static float abilityTimer;
 
         [HarmonyPatch(typeof(GUIManager), "SetHeroTitle")]
+        [HarmonyPrefix]
+        private static void XPGain()
+        {
+            if (canGainXp)
+            {
+                SConfig.currentXP.Value += xpReward;
+            }
+        }
+
+        [HarmonyPatch(typeof(GUIManager), "SetHeroTitle")]
         [HarmonyPostfix]
         private static void XPInitialize()
         {
