@@ -5,23 +5,17 @@ using UnityEngine;
 
 public class GUIManager : MonoBehaviour
 {
-    public string heroTitle;
-
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetHeroTitle(string text)
     {
-        heroTitle = text;
     }
 }
 
 public class MainCamera : MonoBehaviour
 {
-    public int frames;
-
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Update()
     {
-        frames++;
     }
 }
 
