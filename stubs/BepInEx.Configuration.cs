@@ -7,10 +7,6 @@ using System.IO;
 
 namespace BepInEx.Configuration
 {
-    public class ConfigDescription
-    {
-    }
-
     public class ConfigFile
     {
         private readonly string path;
@@ -39,7 +35,7 @@ namespace BepInEx.Configuration
             }
         }
 
-        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription)
+        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue)
         {
             T value = Section(section).TryGetValue(key, out string saved)
                 ? (T)Convert.ChangeType(saved, typeof(T), CultureInfo.InvariantCulture)

@@ -22,21 +22,21 @@ namespace TKSrpgskills.Utils
 
         public static void AllConfigs(ConfigFile cfg)
         {
-            currentXP       = cfg.Bind("Title", "currentXP",    0, (ConfigDescription)null);
-            damageResist    = cfg.Bind("Title", "damageResist", 0, (ConfigDescription)null);
-            hungerDrain     = cfg.Bind("Title", "hungerDrain",  0, (ConfigDescription)null);
-            staminaUsage    = cfg.Bind("Title", "staminaUsage", 0, (ConfigDescription)null);
-            poisonResist    = cfg.Bind("Title", "poisonResist", 0, (ConfigDescription)null);
-            fireResist      = cfg.Bind("Title", "fireResist",   0, (ConfigDescription)null);
-            coldResist      = cfg.Bind("Title", "coldResist",   0, (ConfigDescription)null);
-            sporeResist     = cfg.Bind("Title", "sporeResist",  0, (ConfigDescription)null);
-            drowsyResist    = cfg.Bind("Title", "drowsyResist", 0, (ConfigDescription)null);
-            petrifyRegen    = cfg.Bind("Title", "petrifyRegen", 0, (ConfigDescription)null);
-            healthRegen     = cfg.Bind("Title", "healthRegen",  0, (ConfigDescription)null);
-            itemUses        = cfg.Bind("Title", "itemUses",     0, (ConfigDescription)null);
-            adrenaline      = cfg.Bind("Title", "adrenaline",   0, (ConfigDescription)null);
-            tenacity        = cfg.Bind("Title", "tenacity",     0, (ConfigDescription)null);
-            carryWeight     = cfg.Bind("Title", "carryWeight",  0, (ConfigDescription)null);
+            currentXP       = cfg.Bind("Title", "currentXP",    0);
+            damageResist    = cfg.Bind("Title", "damageResist", 0);
+            hungerDrain     = cfg.Bind("Title", "hungerDrain",  0);
+            staminaUsage    = cfg.Bind("Title", "staminaUsage", 0);
+            poisonResist    = cfg.Bind("Title", "poisonResist", 0);
+            fireResist      = cfg.Bind("Title", "fireResist",   0);
+            coldResist      = cfg.Bind("Title", "coldResist",   0);
+            sporeResist     = cfg.Bind("Title", "sporeResist",  0);
+            drowsyResist    = cfg.Bind("Title", "drowsyResist", 0);
+            petrifyRegen    = cfg.Bind("Title", "petrifyRegen", 0);
+            healthRegen     = cfg.Bind("Title", "healthRegen",  0);
+            itemUses        = cfg.Bind("Title", "itemUses",     0);
+            adrenaline      = cfg.Bind("Title", "adrenaline",   0);
+            tenacity        = cfg.Bind("Title", "tenacity",     0);
+            carryWeight     = cfg.Bind("Title", "carryWeight",  0);
 
         }
     }
