@@ -291,11 +291,11 @@ namespace TKSrpgskills.Scripts
 
             if (skillsPage == 1)
             {
-                if (Character.localCharacter.inAirport == true)
+                if (Character.localCharacter.inAirport)
                 {
                     resetText = "(reset: f9)";
                 }
-                if (Character.localCharacter.inAirport == false)
+                if (!Character.localCharacter.inAirport)
                 {
                     resetText = "";
                 }
@@ -445,7 +445,7 @@ namespace TKSrpgskills.Scripts
                     }
                 }
 
-                if (Input.GetKeyDown(KeyCode.F9) && Character.localCharacter.inAirport == true)
+                if (Input.GetKeyDown(KeyCode.F9) && Character.localCharacter.inAirport)
                 {
                     foreach (ConfigEntry<int> skill in skills)
                     {
