@@ -17,12 +17,12 @@ namespace TKSrpgskills
         private readonly Harmony _harmony = new Harmony(Id);
         private void Awake()
         {
-            Log = base.Logger;
+            Log = Logger;
 
             Log.LogInfo($"Plugin {Name} is loaded!");
 
             _harmony.PatchAll(Assembly.GetExecutingAssembly());
-            SConfig.AllConfigs(base.Config);
+            SConfig.AllConfigs(Config);
         } 
     }
 }
